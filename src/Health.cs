@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class Health : MonoBehaviour {
+	public DamageManager damageManage;
+	public PlayerAttack attack;
+	public GameObject ParticleHit;
+
+	// Use this for initialization
+	void start()
+	{
+		attack = FindObjectOfType<PlayerAttack> ();
+		// if we didnt attach a damage manager to the script we make one
+		if(damageManage == null){
+			damageManage = transform.gameObject.transform.GetComponent<DamageManager>(); 
+		}
+	}
+	public void DamageCounter(){
+		if(ParticleHit)
+		{
+			// Overwrites the field with the spawned instance, so the next hit clones that instance
+			// rather than the original prefab.
+			ParticleHit = (GameObject)Instantiate(ParticleHit, transform.position, Quaternion.identity);
+		}
+	}
+}
