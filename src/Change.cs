@@ -40,6 +40,7 @@ public class Change : MonoBehaviour
         {
             count = s1.Length - 1;
         }
+        b1.image.sprite = s1[count];
 
 
 

@@ -118,7 +118,7 @@ public class CharacterSelector : MonoBehaviour
                 Application.LoadLevel(1);
                 // Set after LoadLevel is requested, which still works because the scene change
                 // only happens at the end of the frame.
-                modeselection = true;
+                CharacterSelection.modeselection = true;
             }
         }
     }

@@ -48,11 +48,10 @@ public class Coins : MonoBehaviour {
 			ChiritamasCount = 1 + PlayerPrefs.GetInt ("Chiritamas");
 			MetalCount = 1 + PlayerPrefs.GetInt ("Metal");
 			HighScore = PlayerPrefs.GetInt ("BestScore");
-			// If the new total beats the saved best, HighScore takes the value that was stored
-			// before this pickup, so the best lags one coin behind until the next pickup.
+			// If the new total beats the saved best, it becomes the best.
 			if(AddCoinCounter>HighScore)
 			{
-				HighScore = PlayerPrefs.GetInt ("PlusCoin");
+				HighScore = AddCoinCounter;
 				
 			}
 			PlayerPrefs.SetInt ("PlusCoin", AddCoinCounter);

@@ -31,14 +31,14 @@ public class Flying : MonoBehaviour {
 			position.y = sliderValue ;
 			transform.localPosition = position;
 		}
-		// Clamped after the position is applied, so for one frame the y value can go up to 2 past
-		// the -71..100 range.
+		// Clamped after the step and applied again, so y stays within -71..100.
 		if (movevalue <= -71) {
 			movevalue = -71;
 		}else if(movevalue >=100){
 			movevalue = 100;
 
 		}
+		transform.localPosition = new Vector3 (transform.position.x, movevalue, transform.position.z);
 		// Values 1 to 5 choose fishColors[0..4]; any other value leaves the current material in
 		// place.
 		if(BlueWhaleSelection.fishcolorcounter.Equals(1))

@@ -9,6 +9,7 @@ public abstract class World
 {
 	protected World()
 	{
+		Engine.DataPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "unity-standin-tests");
 		Engine.Reset();
 		PlayerPrefs.DeleteAll();
 		Scenes.Use();

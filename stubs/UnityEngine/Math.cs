@@ -175,15 +175,7 @@ namespace UnityEngine
 	{
 		public float r, g, b, a;
 
-		public Color(float r, float g, float b, float a = 1)
-		{
-			this.r = r;
-			this.g = g;
-			this.b = b;
-			this.a = a;
-		}
-
-		public static Color red { get { return new Color(1, 0, 0); } }
+		public static Color red { get { return new Color { r = 1, a = 1 }; } }
 	}
 
 	public struct Rect
