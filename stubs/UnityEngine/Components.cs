@@ -83,7 +83,6 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public bool useGravity = true;
-		public float mass = 1;
 		public Vector3 velocity;
 		public RigidbodyConstraints constraints;
 
@@ -97,7 +96,7 @@ namespace UnityEngine
 		/// <summary>A force over one physics step of 0.02 s.</summary>
 		public void AddForce(Vector3 force)
 		{
-			velocity = velocity + force * (0.02f / mass);
+			velocity = velocity + force * 0.02f;
 		}
 	}
 
@@ -130,11 +129,6 @@ namespace UnityEngine
 					states[name] = s = new AnimationState { name = name, wrapMode = wrapMode };
 				return s;
 			}
-		}
-
-		public void AddClip(AnimationClip clip, string newName)
-		{
-			this[newName].length = clip.length;
 		}
 
 		public bool Play(string animation)

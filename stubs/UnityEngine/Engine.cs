@@ -46,11 +46,7 @@ namespace UnityEngine
 		/// <summary>An empty world: no objects, no pending calls, time at 0 and scaled 1, scene 0.</summary>
 		public static void Reset()
 		{
-			foreach (var o in objects.ToList())
-				DestroyNow(o);
-			invokes.Clear();
-			destroys.Clear();
-			coroutines.Clear();
+			Clear();
 			keys.Clear();
 			Calls.Clear();
 			Logs.Clear();
@@ -67,14 +63,19 @@ namespace UnityEngine
 		/// <summary>Loads a scene now: the old scene's objects go and SceneLoaded builds the new one.</summary>
 		public static void Load(int index)
 		{
+			Clear();
+			scene = index;
+			if (SceneLoaded != null)
+				SceneLoaded(index);
+		}
+
+		static void Clear()
+		{
 			foreach (var o in objects.ToList())
 				DestroyNow(o);
 			invokes.Clear();
 			destroys.Clear();
 			coroutines.Clear();
-			scene = index;
-			if (SceneLoaded != null)
-				SceneLoaded(index);
 		}
 
 		/// <summary>Presses a key (by Unity's name, such as "g" or "escape") for the next frame.</summary>

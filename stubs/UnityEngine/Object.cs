@@ -39,11 +39,6 @@ namespace UnityEngine
 		{
 			return Engine.Live<T>().FirstOrDefault();
 		}
-
-		public override string ToString()
-		{
-			return name;
-		}
 	}
 
 	public sealed class GameObject : Object
