@@ -34,12 +34,12 @@ public static class Scenes
 		return go;
 	}
 
-	static GameObject[] Many(string name, int count, bool active = true)
+	public static GameObject[] Many(string name, int count, bool active = true)
 	{
 		return Enumerable.Range(0, count).Select(i => Make(name + i, active)).ToArray();
 	}
 
-	static T With<T>(string name, bool active = true) where T : Component
+	public static T With<T>(string name, bool active = true) where T : Component
 	{
 		return Make(name, active).AddComponent<T>();
 	}
@@ -95,7 +95,10 @@ public static class Scenes
 		shop.CoinsAdd = With<Text>("ShopCoins");
 	}
 
-	/// <summary>A story level or EndLessMode: the HUD, the whale, a coin, a prey and an enemy out of range.</summary>
+	/// <summary>
+	/// A story level or EndLessMode: the HUD, the whale, a coin, a prey and an enemy out of range, and the
+	/// level's other scripts. A prefab that a script spawns is an object of the scene that it copies.
+	/// </summary>
 	public static void Level()
 	{
 		var camera = With<Camera>("Main Camera");
@@ -135,6 +138,7 @@ public static class Scenes
 		var coins = coin.AddComponent<Coins>();
 		coins.source = coin.AddComponent<AudioSource>();
 		coins.AddCoin = Make("CoinModel");
+		coins.AddCoin.transform.position = coin.transform.position;
 		coins.AddCoin.transform.SetParent(coin.transform);
 
 		var prey = Make("Prey");
@@ -175,12 +179,69 @@ public static class Scenes
 		attack.model = attack.animalForDist = enemy.transform;
 		attack.EnemyDestroy = enemy;
 		var damage = enemy.AddComponent<DamageManager>();
-		damage.deadbody = new[] { Make("DeadShark", false) };
+		damage.deadbody = new[] { Make("DeadShark") };
 		damage.hitsound = enemy.AddComponent<AudioSource>();
-		damage.ParticleHit = Make("Blood", false);
+		damage.ParticleHit = Make("Blood");
 		enemy.AddComponent<floatinghealth>().healthBar = With<Image>("SharkHealth");
 		var bars = enemy.AddComponent<healthbars1>();
 		bars.clockBG = new Texture { name = "ClockBG", width = 64, height = 16 };
 		bars.clockFG = new Texture { name = "ClockFG", width = 64, height = 16 };
+		enemy.AddComponent<Health>().ParticleHit = damage.ParticleHit;
+		Object.Instantiate(enemy, new Vector3(0, -30, -200), Quaternion.identity).name = "Shark2";
+
+		var finder = With<FindShark>("SharkFinder");
+		finder.transform.position = new Vector3(0, -30, 300);
+		finder.Player = whale.transform;
+		finder.TargetLocated = Make("SharkLocated", false);
+		var locator = With<targetLocate>("TargetLocator");
+		locator.transform.position = new Vector3(-100, -30, 0);
+		locator.Player = whale.transform;
+		locator.targetLocated = Make("TargetLocated");
+
+		var sub = Make("Submarine", tag: "submarine");
+		sub.transform.position = new Vector3(-100, -30, 100);
+		var sinking = sub.AddComponent<submarine>();
+		sinking.source = sub.AddComponent<AudioSource>();
+		sub.AddComponent<Rigidbody>().useGravity = false;
+		sub.AddComponent<Animator>();
+		sinking.Submarine = Make("Wreck").transform;
+		var propeller = With<SubFan>("Propeller").transform;
+		propeller.position = sub.transform.position;
+		propeller.SetParent(sub.transform);
+
+		var bomb = Make("Bomb", tag: "Bomb");
+		bomb.transform.position = new Vector3(60, -30, 0);
+		var bombs = bomb.AddComponent<Bombs>();
+		bombs.source = bomb.AddComponent<AudioSource>();
+		bomb.AddComponent<Rigidbody>();
+		bombs.BombsAtack = Make("Blast").transform;
+		bombs.FirePlayer = Make("Fire", false);
+		bombs.FirePlayer.transform.SetParent(whale.transform);
+		var rock = Make("Rock", tag: "Bomb");
+		rock.transform.position = new Vector3(60, -30, -30);
+		rock.AddComponent<Rigidbody>();
+		rock.AddComponent<AddForce>();
+		With<soundCoin>("Chime").gameObject.AddComponent<AudioSource>();
+
+		var guard = With<trigger>("Guard");
+		guard.transform.position = new Vector3(60, -30, 60);
+		guard.target = Make("Den").transform;
+		guard.target.position = new Vector3(90, -30, 60);
+		var wolf = Make("Wolf", tag: "wolf");
+		wolf.transform.position = new Vector3(60, -30, 90);
+		wolf.AddComponent<Collider>();
+		With<destScript>("Puff");
+
+		var cameras = With<changecam>("Cameras");
+		cameras.camera1 = Make("Camera1");
+		cameras.camera2 = Make("Camera2");
+		var views = With<envirmentcamera>("EnvironmentCameras");
+		views.camera1 = Make("EnvironmentCamera1");
+		views.camera2 = Make("EnvironmentCamera2");
+		With<takeScreenShot>("ScreenShot");
+		var sprite = With<Image>("SpriteButton");
+		sprite.gameObject.AddComponent<Button>();
+		sprite.gameObject.AddComponent<Change>();
+		With<Banners>("Banner");
 	}
 }

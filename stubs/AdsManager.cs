@@ -1,5 +1,5 @@
 // Stand-in for the ad services (banner, interstitial, native and rewarded-video ads), which are not rebuilt
-// here: no ad is ever available. Each call is recorded and logged; a rewarded video finds none, so its
+// here: no ad is ever available. Each call is recorded; a rewarded video finds none, so its
 // caller is told to show its "no video" dialog, and no reward is ever granted.
 using UnityEngine;
 
@@ -10,7 +10,6 @@ public class AdsManager
 	static void Asked(string ad)
 	{
 		Engine.Calls.Add("Ad " + ad);
-		Debug.Log("Ad asked, none available: " + ad);
 	}
 
 	public void ShowBannerAtTop() { Asked("ShowBannerAtTop"); }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -8,64 +7,15 @@ using Xunit;
 
 public class DragonMenuTests : World
 {
-	static readonly string[] Modes = { "Village", "Sea", "City", "Story", "Sea Fly", "City Fly" };
 	static readonly string[] Plays = { "OnClickLevelPlay", "OnCLickPlaySea", "OnLickPlayCitty", "OnClickPlayVillageFly", "OnClickPlaySeaFly", "OnClickPlayCityFly" };
 	static float W { get { return Screen.width; } }
 	static float H { get { return Screen.height; } }
 
 	public DragonMenuTests()
 	{
-		Engine.BuildList = new[] { "Characters", "Menu" }.Concat(Modes.SelectMany(m => Enumerable.Range(1, 5).Select(n => m + " Level " + n))).ToArray();
-		Engine.SceneLoaded = Build;
+		DragonScenes.Use();
 		CharacterSelection.modeselection = false;
 		CharacterSelector.unlock = true;
-	}
-
-	static GameObject G(string n) { return new GameObject(n); }
-	static GameObject[] A(string n, int c) { return Enumerable.Range(0, c).Select(i => G(n + i)).ToArray(); }
-	static GUISkin Skin(int c) { return new GUISkin { customStyles = Enumerable.Range(0, c).Select(i => new GUIStyle()).ToArray() }; }
-
-	/// <summary>Every GameObject, GameObject[] and Transform[] (with a Button) field gets objects named after it.</summary>
-	static void Wire(Component c, Func<string, int> length)
-	{
-		foreach (var f in c.GetType().GetFields())
-			if (f.FieldType == typeof(GameObject))
-				f.SetValue(c, G(f.Name));
-			else if (f.FieldType == typeof(GameObject[]))
-				f.SetValue(c, A(f.Name, length(f.Name)));
-			else if (f.FieldType == typeof(Transform[]))
-				f.SetValue(c, A(f.Name, 4).Select(g => g.AddComponent<Button>().transform).ToArray());
-	}
-
-	/// <summary>0 the character selector, 1 the dragon menu, the rest levels with the chosen dragon.</summary>
-	static void Build(int i)
-	{
-		if (i == 0)
-		{
-			G("CharacterList");
-			G("CharName").AddComponent<TextMesh>();
-			var s = G("Selector").AddComponent<CharacterSelector>();
-			s.characterList = new List<GameObject>();
-			s.guiSkin = Skin(42);
-			s.counting = new[] { new Texture { name = "1" }, new Texture { name = "2" } };
-			s.bg = new Texture();
-		}
-		else if (i == 1)
-		{
-			var o = G("MenuManager");
-			o.AddComponent<AudioSource>();
-			var m = o.AddComponent<Menu>();
-			Wire(m, n => n.StartsWith("Area") ? 3 : 4);
-			m.guiSkin = Skin(13);
-			m.audio = new AudioClip();
-			m.music = G("Music").AddComponent<AudioSource>();
-			m.canvas = G("Canvas").AddComponent<Canvas>();
-			var c = G("Dragons").AddComponent<CharacterSelection>();
-			Wire(c, n => n == "Dragons" ? 3 : 2);
-			c.button = m;
-		}
-		else
-			Wire(G("Player").AddComponent<playerselect>(), n => 5);
 	}
 
 	static Menu M() { Load(1); return Find<Menu>(); }
@@ -229,7 +179,7 @@ public class DragonMenuTests : World
 			Assert.Equal("100000000", S(m.load) + S(panels));
 			Assert.Equal("Menu", Scene);
 			Engine.Run(0.2f);
-			Assert.Equal(Modes[i] + " Level " + (i % 5 + 1), Scene);
+			Assert.Equal(DragonScenes.Modes[i] + " Level " + (i % 5 + 1), Scene);
 		}
 	}
 
@@ -308,14 +258,14 @@ public class DragonMenuTests : World
 		Func<string> f = () => string.Join(",", s.characterList.Where(g => g.activeSelf).Select(g => g.name)) + "/" + GameObject.Find("CharName").GetComponent<TextMesh>().text
 			+ "/" + GUI.Drawn.Single(d => s.counting.Contains(d.image)).image.name;
 		Assert.Equal(5, GameObject.Find("CharacterList").transform.Cast<Transform>().Count());
-		Assert.Equal("Dragon Earth 1/Dragon Earth 1/1", f());
+		Assert.Equal("Dragon Earth 1/Dragon Earth 1/Count1", f());
 		Assert.Single(GUI.Drawn, d => d.rect.y == H * .55f);
 		Engine.Click(W * .1f, H * .6f);
 		Engine.Frame();
-		Assert.Equal("Dragon Fly 3/Dragon Fly 3/2", f());
+		Assert.Equal("Dragon Fly 3/Dragon Fly 3/Count2", f());
 		Engine.Click(W * .9f, H * .6f);
 		Engine.Frame();
-		Assert.Equal("Dragon Earth 1/Dragon Earth 1/1", f());
+		Assert.Equal("Dragon Earth 1/Dragon Earth 1/Count1", f());
 		Engine.Click(W * .1f, H * .9f);
 		Engine.Frame();
 		Engine.Frame();

@@ -16,7 +16,6 @@ public class LevelTests : World
 	}
 
 	static GameObject O(string name) => Engine.Objects.FirstOrDefault(o => o.name == name);
-	static GameObject Go(string name, string tag = "Untagged", bool on = true) => Scenes.Make(name, on, tag);
 	static Vector3 V(float z, float x = 0) => new Vector3(x, -30, z);
 	static bool Shown(string name) => O(name).activeSelf;
 
@@ -150,7 +149,6 @@ public class LevelTests : World
 	public void J18_KilledSharkComesBackInScene2()
 	{
 		Load(2);
-		Go("Shark2", "Enemy");
 		var d = Find<DamageManager>();
 		var go = d.gameObject;
 		var bar = go.GetComponent<floatinghealth>().healthBar;
@@ -224,6 +222,8 @@ public class LevelTests : World
 	public void J20_HealthBarsFollowHp()
 	{
 		Load(2);
+		O("Shark2").SetActive(false);
+		Engine.Frame();
 		var d = Find<DamageManager>();
 		var b = d.GetComponent<healthbars1>();
 		Func<float> width = () => GUI.Drawn.Single(x => x.image == b.clockFG).rect.width;
@@ -234,7 +234,7 @@ public class LevelTests : World
 		Assert.Contains(GUI.Drawn, x => x.image == b.clockBG);
 		d.hp = 1001;
 		Engine.Frame();
-		Assert.Empty(GUI.Drawn);
+		Assert.DoesNotContain(GUI.Drawn, x => x.image != null);
 		var h = Find<healthbars>();
 		var bar = typeof(healthbars).GetField("newBarWidth", BindingFlags.NonPublic | BindingFlags.Instance);
 		Playerhealth.PlayerDie = 500;
@@ -286,7 +286,8 @@ public class LevelTests : World
 		{
 			Load(n);
 			Engine.Calls.Clear();
-			UnityEngine.Object.Destroy(O("Shark"));
+			foreach (var shark in GameObject.FindGameObjectsWithTag("Enemy"))
+				UnityEngine.Object.Destroy(shark);
 			Engine.Run(3.1f);
 			var g = Find<GameGraphics>();
 			Assert.Equal(n != 6 && n != 7, g.clear.activeSelf);
@@ -327,12 +328,8 @@ public class LevelTests : World
 	public void J22_FindersShowTheTarget()
 	{
 		Load(10);
-		var p = O("Killer_whale").transform;
-		var f = Go("Finder").AddComponent<FindShark>();
-		var l = Go("Locator").AddComponent<targetLocate>();
-		f.Player = l.Player = p;
-		f.TargetLocated = Go("Located");
-		l.targetLocated = Go("Located2");
+		var f = Find<FindShark>();
+		var l = Find<targetLocate>();
 		Action<float> at = z => { f.transform.position = V(z + 30); l.transform.position = V(z); Engine.Frame(); };
 		at(21);
 		Assert.False(f.TargetLocated.activeSelf || l.targetLocated.activeSelf);
@@ -350,14 +347,9 @@ public class LevelTests : World
 	public void J23_TriggersReact()
 	{
 		Load(6);
-		var whale = O("Killer_whale");
-		var sub = Go("Sub", "submarine");
-		var s = sub.AddComponent<submarine>();
-		s.source = sub.AddComponent<AudioSource>();
-		sub.AddComponent<Rigidbody>().useGravity = false;
-		sub.AddComponent<Animator>();
-		s.Submarine = Go("Wreck").transform;
-		Engine.Touch(sub, whale);
+		var sub = O("Submarine");
+		var s = sub.GetComponent<submarine>();
+		Engine.Touch(sub, O("Killer_whale"));
 		Engine.Frame();
 		Assert.True(s.source.isPlaying && sub.GetComponent<Rigidbody>().useGravity);
 		Assert.False(sub.GetComponent<Animator>().enabled);
@@ -366,33 +358,20 @@ public class LevelTests : World
 		Assert.True(Shown("Clear"));
 
 		Load(3);
-		whale = O("Killer_whale");
-		var bomb = Go("Bomb", "Bomb");
-		var b = bomb.AddComponent<Bombs>();
-		b.source = bomb.AddComponent<AudioSource>();
-		bomb.AddComponent<Rigidbody>();
-		b.BombsAtack = Go("Blast").transform;
-		b.FirePlayer = Go("Fire", on: false);
-		var rock = Go("Rock", "Bomb");
-		rock.AddComponent<Rigidbody>();
-		rock.AddComponent<AddForce>();
-		var chime = Go("Chime");
-		chime.AddComponent<soundCoin>();
-		chime.AddComponent<AudioSource>();
-		var guard = Go("Guard");
-		guard.AddComponent<trigger>().target = Go("Den").transform;
-		guard.transform.position = new Vector3(-5, 0, 0);
-		var wolf = Go("Wolf", "wolf");
-		wolf.AddComponent<Collider>();
-		var puff = Go("Puff");
-		puff.AddComponent<destScript>();
-		var fan = Go("Fan").AddComponent<SubFan>();
+		var whale = O("Killer_whale");
+		var bomb = O("Bomb");
+		var b = bomb.GetComponent<Bombs>();
+		var rock = O("Rock");
+		var chime = O("Chime");
+		var guard = O("Guard");
+		var puff = O("Puff");
+		var fan = O("Propeller");
 		foreach (var go in new[] { bomb, rock, chime, guard })
 			Engine.Touch(go, whale);
 		Engine.Frame();
-		Assert.Equal(50, fan.transform.eulerAngles.z, 0.01);
+		Assert.Equal(100, fan.transform.eulerAngles.z, 0.01); // two frames since the load
 		Assert.Equal(Quaternion.identity, guard.transform.rotation);
-		Engine.Touch(guard, wolf);
+		Engine.Touch(guard, O("Wolf"));
 		Assert.Equal(90, guard.transform.eulerAngles.y, 0.01);
 		Assert.True(b.source.isPlaying && chime.GetComponent<AudioSource>().isPlaying && b.FirePlayer.activeSelf);
 		Assert.Equal(-20, bomb.GetComponent<Rigidbody>().velocity.x);
@@ -410,19 +389,14 @@ public class LevelTests : World
 	[Fact]
 	public void J24_CamerasSwitch()
 	{
-		var c = Go("Cams").AddComponent<changecam>();
-		var e = Go("EnvCams").AddComponent<envirmentcamera>();
-		foreach (dynamic k in new object[] { c, e })
-		{
-			k.camera1 = Go("C1", on: false);
-			k.camera2 = Go("C2");
-		}
+		Load(2);
+		var c = Find<changecam>();
+		var e = Find<envirmentcamera>();
 		Action<bool> first = on =>
 		{
 			foreach (dynamic k in new object[] { c, e })
 				Assert.True((bool)k.camera1.activeSelf == on && (bool)k.camera2.activeSelf != on);
 		};
-		Engine.Frame();
 		first(true);
 		c.Enablecamera2();
 		e.Enablecamera2();
@@ -441,7 +415,7 @@ public class LevelTests : World
 	[Fact]
 	public void J25_ScreenshotsAreNumbered()
 	{
-		Go("Shooter").AddComponent<takeScreenShot>();
+		Load(2);
 		try
 		{
 			for (int n = 0; n < 2; n++)
@@ -467,11 +441,9 @@ public class LevelTests : World
 	{
 		foreach (Action press in new Action[] { () => Engine.Click(540, 900), () => Engine.Press("escape") })
 		{
-			Engine.Load(1);
-			Go("Banner").AddComponent<Banners>();
-			Engine.Frame();
+			Load(2);
 			Assert.Equal(new Rect(0, 768, 1080, 384), GUI.Drawn.Single(x => x.text == "Back").rect);
-			Assert.Equal(1, Application.loadedLevel);
+			Assert.Equal(2, Application.loadedLevel);
 			press();
 			Engine.Frame();
 			Assert.Equal(0, Application.loadedLevel);
@@ -481,10 +453,9 @@ public class LevelTests : World
 	[Fact]
 	public void J27_SpriteButtonCyclesBothWays()
 	{
-		var image = Go("Button").AddComponent<Image>();
-		image.gameObject.AddComponent<Button>();
-		var c = Go("Changer").AddComponent<Change>();
-		Engine.Frame();
+		Load(2);
+		var c = Find<Change>();
+		var image = O("SpriteButton").GetComponent<Image>();
 		foreach (var (click, sprite) in new (Action, string)[] { (c.On_clickButton, "Sprite1"), (c.On_clickButton, "Sprite2"), (c.On_clickButton, "Sprite0"), (c.On_clickButton1, "Sprite2"), (c.On_clickButton1, "Sprite1") })
 		{
 			click();
@@ -496,12 +467,11 @@ public class LevelTests : World
 	[Fact]
 	public void J28_HitSpawnsParticle()
 	{
-		var h = Go("Target").AddComponent<Health>();
-		h.ParticleHit = Go("Spark", on: false);
+		Load(2);
+		var h = Find<Health>();
 		h.transform.position = new Vector3(1, 2, 3);
-		Engine.Frame();
 		h.DamageCounter();
 		Engine.Frame();
-		Assert.Equal(new Vector3(1, 2, 3), O("Spark(Clone)").transform.position);
+		Assert.Equal(new Vector3(1, 2, 3), O("Blood(Clone)").transform.position);
 	}
 }

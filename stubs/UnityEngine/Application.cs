@@ -32,7 +32,6 @@ namespace UnityEngine
 		internal static void Ask(string call)
 		{
 			Engine.Calls.Add(call);
-			Debug.Log(call);
 		}
 
 		/// <summary>Writes a blank PNG of the screen's size times superSize, since nothing is rendered.</summary>

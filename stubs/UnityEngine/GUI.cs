@@ -33,6 +33,7 @@ namespace UnityEngine
 			public Rect rect;
 			public Texture image;
 			public string text;
+			public bool button;
 		}
 
 		static GUISkin current;
@@ -47,7 +48,7 @@ namespace UnityEngine
 		/// <summary>True when the host's click of this frame falls inside position.</summary>
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
-			Drawn.Add(new Drawing { rect = position, text = text });
+			Drawn.Add(new Drawing { rect = position, text = text, button = true });
 			return position.Contains(Engine.clickX, Engine.clickY);
 		}
 
