@@ -96,7 +96,7 @@ public static class Scenes
 	}
 
 	/// <summary>
-	/// A story level or EndLessMode: the HUD, the whale, a coin, a prey and an enemy out of range, and the
+	/// A story level or EndLessMode: the HUD, the whale, a coin, a prey and two sharks out of range, and the
 	/// level's other scripts. A prefab that a script spawns is an object of the scene that it copies.
 	/// </summary>
 	public static void Level()
