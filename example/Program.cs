@@ -31,7 +31,7 @@ public static class Program
 		Engine.SceneLoaded = i =>
 		{
 			build(i);
-			loads.Add("scene " + i + " " + (i < Engine.BuildList.Length ? Engine.BuildList[i] : "?") + (Engine.Objects.Count == 0 ? ": an empty scene" : ""));
+			loads.Add(Scene() + (Engine.Objects.Count == 0 ? ": an empty scene" : ""));
 		};
 		Step(() =>
 		{
@@ -166,8 +166,7 @@ public static class Program
 			Console.WriteLine("loaded " + scene);
 		if (loads.Count == 0)
 		{
-			int i = SceneManager.GetActiveScene().buildIndex;
-			Console.WriteLine("scene " + i + " " + Engine.BuildList[i]);
+			Console.WriteLine(Scene());
 			Print("on", Engine.Objects.Where(o => o.activeSelf && !shown.Contains(o)).Select(o => o.name));
 			Print("off", shown.Where(o => !o.activeSelf || !Engine.Objects.Contains(o)).Select(o => o.name));
 			string old;
@@ -181,8 +180,16 @@ public static class Program
 			.Select(p => p.Key + " " + (saved.ContainsKey(p.Key) ? saved[p.Key].ToString() : "none") + " -> " + p.Value));
 		Print("asked", Engine.Calls.Skip(asked));
 		Print("logged", Engine.Logs.Skip(logged));
-		if (!Drawn().SequenceEqual(drawn))
-			Print("gui", Drawn().DefaultIfEmpty("nothing"));
+		var now = Drawn();
+		if (!now.SequenceEqual(drawn))
+			Print("gui", now.DefaultIfEmpty("nothing"));
+	}
+
+	/// <summary>The active scene's build index and name.</summary>
+	static string Scene()
+	{
+		var scene = SceneManager.GetActiveScene();
+		return "scene " + scene.buildIndex + " " + scene.name;
 	}
 
 	/// <summary>What is watched of each object: its position, label, fill, sprite, push and sound.</summary>
