@@ -51,7 +51,8 @@ public static class DragonScenes
 		var selector = Scenes.With<CharacterSelector>("CharacterSelector");
 		selector.characterList = new List<GameObject>();
 		selector.guiSkin = Skin(42);
-		selector.counting = new[] { new Texture { name = "Count1" }, new Texture { name = "Count2" } };
+		// One count texture for each of the five prefabs.
+		selector.counting = Enumerable.Range(1, 5).Select(i => new Texture { name = "Count" + i }).ToArray();
 		selector.bg = new Texture { name = "SelectorBackground" };
 	}
 

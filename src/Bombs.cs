@@ -24,7 +24,7 @@ public class Bombs : MonoBehaviour {
 			GetComponent<Rigidbody>().AddForce(Vector3.left * 1000);
 			Instantiate(BombsAtack, transform.position, transform.rotation);
 			FirePlayer.SetActive (true);
-			// The level fails and the fire effect turns off 6 seconds after contact.
+			// The level fails, the bomb goes and the fire effect turns off 6 seconds after contact.
 			Invoke ("BombsOff",6f);
 			Invoke ("PlayerOnFire",6f);
 			if (Application.loadedLevel == 6) {
@@ -37,7 +37,7 @@ public class Bombs : MonoBehaviour {
 		
 		GameGraphics.level_fail = true;
 
-		gameObject.SetActive(true);
+		gameObject.SetActive(false);
 	}
 
 	void PlayerOnFire()

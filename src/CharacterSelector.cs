@@ -65,8 +65,8 @@ public class CharacterSelector : MonoBehaviour
         guiSkin.customStyles[30].fixedHeight = Screen.width / 3f;
         if (levelslectbol)
         {
-            // lvlno toggles between 1 and 2: only one arrow button is drawn at a time, and each
-            // press flips which one is shown.
+            // lvlno runs from 1 to the number of characters: the right arrow is drawn above 1, the
+            // left one below the last.
             if (lvlno > 1)
             {
                 if (GUI.Button(new Rect(Screen.width * 0.81f, Screen.height * 0.55f, Screen.width * 0.15f, Screen.height * 0.23f), string.Empty, guiSkin.customStyles[40]))
@@ -86,7 +86,7 @@ public class CharacterSelector : MonoBehaviour
                    
                 }
             }
-            if (lvlno <= 1)
+            if (lvlno < characterList.Count)
             {
                 if (GUI.Button(new Rect(Screen.width * 0.03f, Screen.height * 0.55f, Screen.width * 0.15f, Screen.height * 0.23f), string.Empty, guiSkin.customStyles[41]))
                 {
@@ -103,8 +103,7 @@ public class CharacterSelector : MonoBehaviour
                    
                 }
             }
-            // counting needs at least lvlno entries; with lvlno limited to 1 or 2, two textures
-            // are enough.
+            // counting needs one texture for each character.
             GUI.DrawTexture(new Rect(Screen.width * 0.7f, Screen.height * 0.1f, Screen.width * 0.2f, Screen.height * 0.28f), counting[lvlno - 1]);
         }
         if (unlock)

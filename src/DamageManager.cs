@@ -20,7 +20,6 @@ public class DamageManager : MonoBehaviour
 	private PlayerAttack attack;
 
 
-	[SerializeField]
 	void Start()
 	{
 		scour = false;
@@ -89,8 +88,8 @@ public class DamageManager : MonoBehaviour
 			CopyTransformsRecurse(transform, copy);
 			Destroy (copy, 3f);
 			attack.kills++;
-			// Both Invoke calls are made before SetActive(false); an object that is disabled
-			// before they run would not have them fire.
+			// Delayed calls still run on an inactive object, so enemyded and RegenEnemy fire after
+			// SetActive(false).
 			Invoke ("enemyded", 2.5f);
 		
 			// In scene 2 the enemy is only hidden and comes back after 10 seconds, with its health

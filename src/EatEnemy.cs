@@ -81,6 +81,7 @@ public class EatEnemy : MonoBehaviour
         EatImg.SetActive(false);
         // Refilled so the next bite starts from a full gauge.
         Eatbar.fillAmount =1;
+        Eat = false;
 
     }
 }

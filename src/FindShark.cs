@@ -35,6 +35,7 @@ public class FindShark : MonoBehaviour {
 	}
 	void LevelClear()
 	{
+		CancelInvoke("LevelClear");
 		FindObjectOfType<GameGraphics>().Clear();
 	}
 }

@@ -174,7 +174,7 @@ public class GameGraphics : MonoBehaviour
 
 		for(int i = 0;i < AttackButton.Length; i++)
 		{
-			AttackButton[i].SetActive(true);
+			AttackButton[i].SetActive(false);
 			if(Application.loadedLevel == 9)
 			{
 				AttackButton[0].SetActive(false);

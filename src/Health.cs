@@ -6,7 +6,7 @@ public class Health : MonoBehaviour {
 	public GameObject ParticleHit;
 
 	// Use this for initialization
-	void start()
+	void Start()
 	{
 		attack = FindObjectOfType<PlayerAttack> ();
 		// if we didnt attach a damage manager to the script we make one
@@ -17,9 +17,7 @@ public class Health : MonoBehaviour {
 	public void DamageCounter(){
 		if(ParticleHit)
 		{
-			// Overwrites the field with the spawned instance, so the next hit clones that instance
-			// rather than the original prefab.
-			ParticleHit = (GameObject)Instantiate(ParticleHit, transform.position, Quaternion.identity);
+			Instantiate(ParticleHit, transform.position, Quaternion.identity);
 		}
 	}
 }

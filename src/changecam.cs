@@ -18,8 +18,8 @@ public class changecam : MonoBehaviour
 	
 	// Update is called once per frame
 	void Update () {
-		// While camTrue stays set, every frame queues a call 2.5 seconds out, and Switchcamera
-		// clears the flag.
+		// While camTrue stays set, every frame queues a call 2.5 seconds out; the first
+		// Switchcamera drops the rest and clears the flag.
 		if(camTrue){
 			
 			Invoke("Switchcamera",2.5f);
@@ -27,6 +27,7 @@ public class changecam : MonoBehaviour
 	}
 	
 	void Switchcamera(){
+		CancelInvoke("Switchcamera");
 		camera1.SetActive (true);
 		camera2.SetActive (false);
 		camTrue = false;

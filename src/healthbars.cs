@@ -49,9 +49,10 @@ public class healthbars : MonoBehaviour {
 			
 			if(Playerhealth.PlayerDie > 0){
 				
-				// A PlayerDie of exactly 1000 keeps currentHealth at 100, giving 100/100 of the
+				// A PlayerDie of exactly 1000 sets currentHealth back to 100, giving 100/100 of the
 				// width. Other values scale over 1000, so 500 gives half of btnHealthWidth/1.5.
 				if(Playerhealth.PlayerDie == 1000){
+					currentHealth = 100;
 					newBarWidth = (currentHealth/100)*btnHealthWidth/1.5f;
 					clockBGWidth = newBarWidth;
 				}else{

@@ -61,9 +61,10 @@ public class healthbars1 : MonoBehaviour {
 			// An hp of 0 keeps the last computed width.
 			if(Damage.hp > 0){
 				
-				// An hp of 1000 leaves currentHealth at 100, so the width is btnHealthWidth/1.5.
+				// An hp of 1000 sets currentHealth back to 100, so the width is btnHealthWidth/1.5.
 				// An hp of 250 gives 0.25 of that.
 				if(Damage.hp == 1000){
+					currentHealth = 100;
 					newBarWidth = (currentHealth/100)*btnHealthWidth/1.5f;
 					clockBGWidth = newBarWidth;
 				}else{

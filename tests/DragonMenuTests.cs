@@ -263,6 +263,11 @@ public class DragonMenuTests : World
 		Engine.Click(W * .1f, H * .6f);
 		Engine.Frame();
 		Assert.Equal("Dragon Fly 3/Dragon Fly 3/Count2", f());
+		Engine.Click(W * .1f, H * .6f);
+		Engine.Frame();
+		Assert.Equal("Dragon Fly 2/Dragon Fly 2/Count3", f());
+		Engine.Click(W * .9f, H * .6f);
+		Engine.Frame();
 		Engine.Click(W * .9f, H * .6f);
 		Engine.Frame();
 		Assert.Equal("Dragon Earth 1/Dragon Earth 1/Count1", f());

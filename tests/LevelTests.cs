@@ -232,6 +232,9 @@ public class LevelTests : World
 		Engine.Frame();
 		Assert.Equal(full / 4, width(), 0.01);
 		Assert.Contains(GUI.Drawn, x => x.image == b.clockBG);
+		d.hp = 1000;
+		Engine.Frame();
+		Assert.Equal(full, width(), 0.01);
 		d.hp = 1001;
 		Engine.Frame();
 		Assert.DoesNotContain(GUI.Drawn, x => x.image != null);
@@ -334,6 +337,7 @@ public class LevelTests : World
 		at(21);
 		Assert.False(f.TargetLocated.activeSelf || l.targetLocated.activeSelf);
 		at(20);
+		Engine.Frame();
 		Assert.True(f.TargetLocated.activeSelf && l.targetLocated.activeSelf);
 		at(21);
 		Assert.False(f.TargetLocated.activeSelf);
@@ -341,6 +345,7 @@ public class LevelTests : World
 		Assert.False(Shown("Clear"));
 		Engine.Run(2.1f);
 		Assert.True(Shown("Clear"));
+		Assert.Single(Engine.Calls, c => c == "Ad ShowUnityAdd");
 	}
 
 	[Fact]

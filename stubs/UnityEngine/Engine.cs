@@ -121,8 +121,7 @@ namespace UnityEngine
 					Message(s, name);
 			foreach (var p in invokes.Where(p => p.due <= Time.time).OrderBy(p => p.due).ThenBy(p => p.order).ToList())
 			{
-				invokes.Remove(p);
-				if (Alive(p.owner))
+				if (invokes.Remove(p) && Alive(p.owner))
 					Call(p.owner, p.method, null);
 			}
 			foreach (var c in coroutines.ToList())

@@ -154,6 +154,12 @@ namespace UnityEngine
 				Engine.invokes.Add(new Engine.Pending { owner = this, method = m, due = Time.time + time, order = Engine.order++ });
 		}
 
+		/// <summary>Drops this script's pending delayed calls of the named method.</summary>
+		public void CancelInvoke(string methodName)
+		{
+			Engine.invokes.RemoveAll(p => p.owner == this && p.method.Name == methodName);
+		}
+
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			var c = new Coroutine { owner = this, routine = routine };
@@ -187,7 +193,7 @@ namespace UnityEngine
 		}
 	}
 
-	[AttributeUsage(AttributeTargets.Field | AttributeTargets.Method)]
+	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class SerializeField : Attribute { }
 
 	[AttributeUsage(AttributeTargets.Field)]
