@@ -20,8 +20,6 @@ public class Coins : MonoBehaviour {
 	}
 	void Update()
 	{
-		// Score is read every frame but never used.
-		int Score = PlayerPrefs.GetInt ("PlusCoin");
 		transform.Rotate(0, Speed*Time.deltaTime, 0);
 		if(AddCoinCounter>HighScore)
 		{
@@ -70,8 +68,7 @@ public class Coins : MonoBehaviour {
 			PlayerPrefs.Save ();
 			PlayerPrefs.SetInt ("Metal", MetalCount);
 			PlayerPrefs.Save ();
-			// Hides the coin for 20 seconds; regen shows it again. AddCoin should be a separate
-			// object, since Invoke stops running on an inactive object.
+			// Hides the coin for 20 seconds; regen shows it again.
 			AddCoin.SetActive (false);
 			Invoke ("regen",20);
 
