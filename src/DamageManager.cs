@@ -82,7 +82,7 @@ public class DamageManager : MonoBehaviour
 		// count and the enemy stays active.
 		if (deadbody.Length > 0 && suffix >= 0 && suffix < deadbody.Length) {
 			Instantiate (ParticleHit, transform.position, transform.rotation);
-			GameObject copy = (GameObject)Instantiate (deadbody[suffix], transform.position, transform.rotation);
+			GameObject copy = Instantiate (deadbody[suffix], transform.position, transform.rotation);
 			hitsound.GetComponent<AudioSource>().Play();
 			Handheld.Vibrate ();
 			CopyTransformsRecurse(transform, copy);
@@ -132,24 +132,24 @@ public class DamageManager : MonoBehaviour
 	public void CreateOrUseObj()
 	{
 		string damageDealt = "20+";
-		FloatingDamage foo;
+		FloatingDamage label;
 		if (pooler.Count < MAX_OBJ) {
-			GameObject resFoo = (GameObject)Instantiate (Resources.Load ("Prefabs/FloatingDamage 1"));
-			foo = resFoo.GetComponent<FloatingDamage> ();
-			pooler.Add (foo);
+			GameObject labelObject = (GameObject)Instantiate (Resources.Load ("Prefabs/FloatingDamage 1"));
+			label = labelObject.GetComponent<FloatingDamage> ();
+			pooler.Add (label);
 		}
 		else {
 			// All 20 pooled labels are in use, so this one is skipped.
 			if (pooler.Where (f => f.gameObject.activeSelf).Count () == MAX_OBJ) {
 				return;
 			}
-			foo = pooler.Where (f => !f.gameObject.activeSelf).First ().GetComponent<FloatingDamage> ();
-			foo.gameObject.SetActive (true);
+			label = pooler.Where (f => !f.gameObject.activeSelf).First ().GetComponent<FloatingDamage> ();
+			label.gameObject.SetActive (true);
 		}
 		
-		foo.transform.position = Camera.main.WorldToScreenPoint (transform.position);
-		foo.TextDamage.text = damageDealt;
-		foo.ShowMe ();
+		label.transform.position = Camera.main.WorldToScreenPoint (transform.position);
+		label.TextDamage.text = damageDealt;
+		label.ShowMe ();
 	}
 
 	public void camswitch(){
