@@ -11,7 +11,7 @@ public class EatEnemy : MonoBehaviour
     bool Eat;
     float counter;
     public GameObject model;
-    float target = 20f;
+    float range = 20f;
     // Start is called before the first frame update
     void Start()
     {
@@ -26,7 +26,7 @@ public class EatEnemy : MonoBehaviour
     {
         GetComponent<Animation>().wrapMode = WrapMode.Once;
 
-        if (Vector3.Distance(model.transform.position,Player.transform.position)<= target)
+        if (Vector3.Distance(model.transform.position,Player.transform.position)<= range)
         {
             print("Chk Fishfffffffffffffffffffffffffffffffffffffff");
             EatButton.SetActive(true);

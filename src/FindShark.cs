@@ -7,7 +7,7 @@ public class FindShark : MonoBehaviour {
 	/// <summary>
 	/// Inclusive detection radius, in world units.
 	/// </summary>
-	float target = 50f;
+	float range = 50f;
 
 	// Use this for initialization
 	void Start () {
@@ -17,7 +17,7 @@ public class FindShark : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		if (Vector3.Distance(transform.position,Player.transform.position)<=target)
+		if (Vector3.Distance(transform.position,Player.transform.position)<=range)
 		{
 			TargetLocated.SetActive(true);
 

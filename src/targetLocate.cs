@@ -7,7 +7,7 @@ public class targetLocate : MonoBehaviour {
 	
 	public Transform Player;
 	
-	private float target = 20;
+	private float range = 20;
 	void Start () {
 		targetLocated.SetActive(false);
 		
@@ -19,7 +19,7 @@ public class targetLocate : MonoBehaviour {
 	void Update () {
 	
 		// Within 20 units the marker turns on, and nothing here turns it off again.
-		if (Vector3.Distance(transform.position, Player.position) <= target) {
+		if (Vector3.Distance(transform.position, Player.position) <= range) {
 					
 			targetLocated.SetActive(true);
 		}
