@@ -11,7 +11,7 @@ public class Health : MonoBehaviour {
 		attack = FindObjectOfType<PlayerAttack> ();
 		// if we didnt attach a damage manager to the script we make one
 		if(damageManage == null){
-			damageManage = transform.gameObject.transform.GetComponent<DamageManager>(); 
+			damageManage = GetComponent<DamageManager>(); 
 		}
 	}
 	public void DamageCounter(){
