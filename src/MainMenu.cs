@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Menu-scene controller. Most public methods are UI button handlers, and several delay work with
@@ -7,25 +8,25 @@ using UnityEngine.UI;
 /// </summary>
 public class MainMenu : MonoBehaviour
 {
-    public UnityEngine.GameObject[] waterLevel;
-    public UnityEngine.GameObject Menu;
-    public UnityEngine.GameObject PlayStoryOnClick;
-    public UnityEngine.GameObject Enviormrnt;
-    public UnityEngine.AudioSource Music;
-    public UnityEngine.GameObject SoundOn;
-    public UnityEngine.GameObject SoundOff;
-    public UnityEngine.GameObject[] WhaleSelection;
-    public UnityEngine.GameObject WhaleSelectionButton;
-    public UnityEngine.GameObject ModeImg;
-    public UnityEngine.GameObject ModeSelection;
-    public UnityEngine.GameObject LevelSelection;
-    public UnityEngine.GameObject Loading;
-    public UnityEngine.GameObject Quit;
+    public GameObject[] waterLevel;
+    public GameObject Menu;
+    public GameObject PlayStoryOnClick;
+    public GameObject Enviormrnt;
+    public AudioSource Music;
+    public GameObject SoundOn;
+    public GameObject SoundOff;
+    public GameObject[] WhaleSelection;
+    public GameObject WhaleSelectionButton;
+    public GameObject ModeImg;
+    public GameObject ModeSelection;
+    public GameObject LevelSelection;
+    public GameObject Loading;
+    public GameObject Quit;
     int StoryLevelsCounter;
-    public UnityEngine.UI.Text CoinsAdd;
-    public UnityEngine.Canvas Canvas;
+    public Text CoinsAdd;
+    public Canvas Canvas;
     bool ads;
-    public UnityEngine.GameObject RewardDialog;
+    public GameObject RewardDialog;
     public static bool adnot;
 
     // Use this for initialization
@@ -360,34 +361,34 @@ public class MainMenu : MonoBehaviour
         switch (StoryLevelsCounter)
         {
             case 1:
-                UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("StoryLevel1");
+                SceneManager.LoadSceneAsync("StoryLevel1");
                 break;
             case 2:
-                UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("StoryLevel2");
+                SceneManager.LoadSceneAsync("StoryLevel2");
                 break;
             case 3:
-                UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("StoryLevel3");
+                SceneManager.LoadSceneAsync("StoryLevel3");
                 break;
             case 4:
-                UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("StoryLevel4");
+                SceneManager.LoadSceneAsync("StoryLevel4");
                 break;
             case 5:
-                UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("StoryLevel5");
+                SceneManager.LoadSceneAsync("StoryLevel5");
                 break;
             case 6:
-                UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("StoryLevel6");
+                SceneManager.LoadSceneAsync("StoryLevel6");
                 break;
             case 7:
-                UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("StoryLevel7");
+                SceneManager.LoadSceneAsync("StoryLevel7");
                 break;
             case 8:
-                UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("StoryLevel8");
+                SceneManager.LoadSceneAsync("StoryLevel8");
                 break;
             case 9:
-                UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("StoryLevel9");
+                SceneManager.LoadSceneAsync("StoryLevel9");
                 break;
             case 10:
-                UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("StoryLevel10");
+                SceneManager.LoadSceneAsync("StoryLevel10");
                 break;
 
         }
@@ -403,6 +404,6 @@ public class MainMenu : MonoBehaviour
 
     void EndLess()
     {
-        UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("EndLessMode");
+        SceneManager.LoadSceneAsync("EndLessMode");
     }
 }
