@@ -246,10 +246,6 @@ public class Menu: MonoBehaviour {
 	//	Earth Mode Back button game object
 	public GameObject BackEarth;
 
-	/// <summary>
-	/// Time.timeScale is set to 1 in Start because every delayed Invoke uses scaled time. If the
-	/// scale were left at 0, the loading and scene-load calls would never fire.
-	/// </summary>
 	private playerselect SelectPlayerlevel;
 
 	//	Counter of flaying and earth mode
@@ -510,6 +506,8 @@ public class Menu: MonoBehaviour {
 
 
 		//	Setting Game Time to 1
+		// Every delayed Invoke uses scaled time. If the scale were left at 0, the loading and
+		// scene-load calls would never fire.
 		Time.timeScale = 1;
 
 
