@@ -33,7 +33,7 @@ public class DragonMenuTests : World
 	}
 
 	[Fact]
-	public void J29_SavedLevelsOpenTheirLocks()
+	public void SavedLevelsOpenTheirLocks()
 	{
 		PlayerPrefs.SetInt("VillageLandLevel2", 1);
 		PlayerPrefs.SetInt("SeaFlyModeLevel5", 1);
@@ -53,7 +53,7 @@ public class DragonMenuTests : World
 	}
 
 	[Fact]
-	public void J30_MenuButtonsSwitchPanels()
+	public void MenuButtonsSwitchPanels()
 	{
 		var m = M();
 		Assert.Empty(GUI.Drawn);
@@ -102,7 +102,7 @@ public class DragonMenuTests : World
 	}
 
 	[Fact]
-	public void J31_AreaArrowsAndPanels()
+	public void AreaArrowsAndPanels()
 	{
 		var m = M();
 		m.AreaSelectionOnFlaying();
@@ -139,7 +139,7 @@ public class DragonMenuTests : World
 	}
 
 	[Fact]
-	public void J32_DragonModesAndTheSelectorsModeButton()
+	public void DragonModesAndTheSelectorsModeButton()
 	{
 		var m = M();
 		m.FlayingDragonsSelection();
@@ -163,7 +163,7 @@ public class DragonMenuTests : World
 	}
 
 	[Fact]
-	public void J33_EachModePlaysThePickedLevel()
+	public void EachModePlaysThePickedLevel()
 	{
 		var picks = new[] { "OnClickLevel{0}JungleMode", "OnLickLevel{0}WatterMode", "OnClickCityLevel{0}", "OnClickLevel{0}VillageFly", "OnClickLevel{0}SeaFly", "OnClickLevel{0}CityFly" };
 		for (int i = 0; i < 6; i++)
@@ -196,7 +196,7 @@ public class DragonMenuTests : World
 	}
 
 	[Fact]
-	public void J34_FlyingArrowShowsTheNextDragonLocked()
+	public void FlyingArrowShowsTheNextDragonLocked()
 	{
 		var m = M();
 		var c = Find<CharacterSelection>();
@@ -234,7 +234,7 @@ public class DragonMenuTests : World
 	}
 
 	[Fact]
-	public void J35_LevelShowsTheChosenDragon()
+	public void LevelShowsTheChosenDragon()
 	{
 		CharacterSelection.counter = 2;
 		CharacterSelection.counterEarth = 0;
@@ -251,7 +251,7 @@ public class DragonMenuTests : World
 	}
 
 	[Fact]
-	public void J36_SelectorStepsThroughThePrefabs()
+	public void SelectorStepsThroughThePrefabs()
 	{
 		Load(0);
 		var s = Find<CharacterSelector>();

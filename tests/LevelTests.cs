@@ -20,7 +20,7 @@ public class LevelTests : World
 	static bool Shown(string name) => O(name).activeSelf;
 
 	[Fact]
-	public void J13_TwoPickupsRaiseEveryTotal()
+	public void TwoPickupsRaiseEveryTotal()
 	{
 		Load(2);
 		var coin = O("Coin");
@@ -54,7 +54,7 @@ public class LevelTests : World
 	}
 
 	[Fact]
-	public void J14_WhaleSwimsWithinBounds()
+	public void WhaleSwimsWithinBounds()
 	{
 		Load(2);
 		var f = Find<Flying>();
@@ -77,7 +77,7 @@ public class LevelTests : World
 	}
 
 	[Fact]
-	public void J15_EatingPreyHeals()
+	public void EatingPreyHeals()
 	{
 		Load(2);
 		var e = Find<EatEnemy>();
@@ -98,7 +98,7 @@ public class LevelTests : World
 	}
 
 	[Fact]
-	public void J16_PreyFleesThenFacesThePlayer()
+	public void PreyFleesThenFacesThePlayer()
 	{
 		Load(2);
 		var r = Find<EnemyRun>();
@@ -121,7 +121,7 @@ public class LevelTests : World
 	}
 
 	[Fact]
-	public void J17_SharkChasesBitesAndFailsTheLevel()
+	public void SharkChasesBitesAndFailsTheLevel()
 	{
 		Load(2);
 		var s = Find<Animal_attack>();
@@ -146,7 +146,7 @@ public class LevelTests : World
 	}
 
 	[Fact]
-	public void J18_KilledSharkComesBackInScene2()
+	public void KilledSharkComesBackInScene2()
 	{
 		Load(2);
 		var d = Find<DamageManager>();
@@ -199,7 +199,7 @@ public class LevelTests : World
 	}
 
 	[Fact]
-	public void J19_DamageLabelsArePooled()
+	public void DamageLabelsArePooled()
 	{
 		Load(2);
 		var d = Find<DamageManager>();
@@ -219,7 +219,7 @@ public class LevelTests : World
 	}
 
 	[Fact]
-	public void J20_HealthBarsFollowHp()
+	public void HealthBarsFollowHp()
 	{
 		Load(2);
 		O("Shark2").SetActive(false);
@@ -249,7 +249,7 @@ public class LevelTests : World
 	}
 
 	[Fact]
-	public void J21_LevelStartsPausesAndLeaves()
+	public void LevelStartsPausesAndLeaves()
 	{
 		Load(9);
 		var g = Find<GameGraphics>();
@@ -328,7 +328,7 @@ public class LevelTests : World
 	}
 
 	[Fact]
-	public void J22_FindersShowTheTarget()
+	public void FindersShowTheTarget()
 	{
 		Load(10);
 		var f = Find<FindShark>();
@@ -349,7 +349,7 @@ public class LevelTests : World
 	}
 
 	[Fact]
-	public void J23_TriggersReact()
+	public void TriggersReact()
 	{
 		Load(6);
 		var sub = O("Submarine");
@@ -392,7 +392,7 @@ public class LevelTests : World
 	}
 
 	[Fact]
-	public void J24_CamerasSwitch()
+	public void CamerasSwitch()
 	{
 		Load(2);
 		var c = Find<changecam>();
@@ -418,7 +418,7 @@ public class LevelTests : World
 	}
 
 	[Fact]
-	public void J25_ScreenshotsAreNumbered()
+	public void ScreenshotsAreNumbered()
 	{
 		Load(2);
 		try
@@ -442,7 +442,7 @@ public class LevelTests : World
 	}
 
 	[Fact]
-	public void J26_BackButtonOrEscapeLoadsScene0()
+	public void BackButtonOrEscapeLoadsScene0()
 	{
 		foreach (Action press in new Action[] { () => Engine.Click(540, 900), () => Engine.Press("escape") })
 		{
@@ -456,7 +456,7 @@ public class LevelTests : World
 	}
 
 	[Fact]
-	public void J27_SpriteButtonCyclesBothWays()
+	public void SpriteButtonCyclesBothWays()
 	{
 		Load(2);
 		var c = Find<Change>();
@@ -470,7 +470,7 @@ public class LevelTests : World
 	}
 
 	[Fact]
-	public void J28_HitSpawnsParticle()
+	public void HitSpawnsParticle()
 	{
 		Load(2);
 		var h = Find<Health>();

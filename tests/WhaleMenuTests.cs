@@ -25,7 +25,7 @@ public class WhaleMenuTests : World
 	static string Scene => SceneManager.GetActiveScene().name;
 
 	[Fact]
-	public void J1_StartShowsMenuAndUpdateHidesEarnedMarkers()
+	public void StartShowsMenuAndUpdateHidesEarnedMarkers()
 	{
 		PlayerPrefs.SetInt("MenuScore", 12);
 		PlayerPrefs.SetInt("WildModeLevel2", 1);
@@ -46,7 +46,7 @@ public class WhaleMenuTests : World
 	}
 
 	[Fact]
-	public void J2_WhaleSelectionPanels()
+	public void WhaleSelectionPanels()
 	{
 		var m = Menu();
 		m.BlueWhaleOnSelection();
@@ -80,7 +80,7 @@ public class WhaleMenuTests : World
 	}
 
 	[Fact]
-	public void J3_StoryLevelPlaysAfterThreeSeconds()
+	public void StoryLevelPlaysAfterThreeSeconds()
 	{
 		var m = Menu();
 		m.StoryLevelOnClick4();
@@ -100,7 +100,7 @@ public class WhaleMenuTests : World
 	}
 
 	[Fact]
-	public void J4_EndlessLoadsAfterTwoSeconds()
+	public void EndlessLoadsAfterTwoSeconds()
 	{
 		var m = Menu();
 		m.EndLessOnClick();
@@ -113,7 +113,7 @@ public class WhaleMenuTests : World
 	}
 
 	[Fact]
-	public void J5_MusicMutesAndComesBack()
+	public void MusicMutesAndComesBack()
 	{
 		Load(1);
 		var menu = Find<MainMenu>();
@@ -130,7 +130,7 @@ public class WhaleMenuTests : World
 	}
 
 	[Fact]
-	public void J6_RewardVideoMissingShowsDialogForTwoSeconds()
+	public void RewardVideoMissingShowsDialogForTwoSeconds()
 	{
 		var m = Menu();
 		PlayerPrefs.SetInt("Reward", 4);
@@ -150,7 +150,7 @@ public class WhaleMenuTests : World
 	}
 
 	[Fact]
-	public void J7_ExitAsksThenQuitsOrReturns()
+	public void ExitAsksThenQuitsOrReturns()
 	{
 		var m = Menu();
 		Engine.Calls.Clear();
@@ -165,7 +165,7 @@ public class WhaleMenuTests : World
 	}
 
 	[Fact]
-	public void J8_LinksOpenTheirUrls()
+	public void LinksOpenTheirUrls()
 	{
 		var m = Menu();
 		Engine.Calls.Clear();
@@ -178,7 +178,7 @@ public class WhaleMenuTests : World
 	}
 
 	[Fact]
-	public void J9_WhalePagesStepAndWrap()
+	public void WhalePagesStepAndWrap()
 	{
 		var s = Shop();
 		var g = new[] { s.BlueWhales[0], s.BlueWhales[1], s.LockWhale, s.fishTexture, s.SelectButton, s.WhaleSelectionBack };
@@ -195,7 +195,7 @@ public class WhaleMenuTests : World
 	}
 
 	[Fact]
-	public void J10_SkinsPutTheirMaterialOn()
+	public void SkinsPutTheirMaterialOn()
 	{
 		var s = Shop();
 		var picks = new Action[] { s.FootBall, s.Crocodile, s.Tiger, s.Chiritamas, s.Metal };
@@ -217,7 +217,7 @@ public class WhaleMenuTests : World
 	}
 
 	[Fact]
-	public void J11_BuySkinWithCoins()
+	public void BuySkinWithCoins()
 	{
 		PlayerPrefs.SetInt("FootBall", 35);
 		var s = Shop();
@@ -238,7 +238,7 @@ public class WhaleMenuTests : World
 	}
 
 	[Fact]
-	public void J12_CoinsVideoMissingShowsNotice()
+	public void CoinsVideoMissingShowsNotice()
 	{
 		PlayerPrefs.SetInt("FootBallReward", 999);
 		var s = Shop();
