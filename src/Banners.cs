@@ -18,20 +18,20 @@ public class Banners : MonoBehaviour
 
         // Screen split into five bands; at a height of 1000 each band is 200 pixels.
         int divH = Screen.height / 5;
-        Rect myButtonRect3 = new Rect(0, 2 * divH, Screen.width, divH);
-        GUIStyle buttonStyle3 = new GUIStyle(GUI.skin.button);
+        Rect buttonRect = new Rect(0, 2 * divH, Screen.width, divH);
+        GUIStyle buttonStyle = new GUIStyle(GUI.skin.button);
 
         if (Screen.orientation == ScreenOrientation.Portrait)
         {
             // Font scales with the shorter side, one twelfth of it.
-            buttonStyle3.fontSize = Screen.width / 12;
+            buttonStyle.fontSize = Screen.width / 12;
         }
         else
         {
-            buttonStyle3.fontSize = Screen.height / 12;
+            buttonStyle.fontSize = Screen.height / 12;
         }
 
-        if (GUI.Button(myButtonRect3, "Back", buttonStyle3) || Input.GetKeyUp(KeyCode.Escape))
+        if (GUI.Button(buttonRect, "Back", buttonStyle) || Input.GetKeyUp(KeyCode.Escape))
         {
             Application.LoadLevel(0);
         }
