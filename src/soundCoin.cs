@@ -17,8 +17,7 @@ public class soundCoin : MonoBehaviour {
 		
 		
 		// Any collider entering plays the AudioSource on this object.
-		AudioSource audio = GetComponent<AudioSource>();
-		audio.Play();
+		GetComponent<AudioSource>().Play();
 		
 		
 	}
