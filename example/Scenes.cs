@@ -184,8 +184,8 @@ public static class Scenes
 		damage.ParticleHit = Make("Blood");
 		enemy.AddComponent<floatinghealth>().healthBar = With<Image>("SharkHealth");
 		var bars = enemy.AddComponent<healthbars1>();
-		bars.clockBG = new Texture { name = "ClockBG", width = 64, height = 16 };
-		bars.clockFG = new Texture { name = "ClockFG", width = 64, height = 16 };
+		bars.clockBG = new Texture { name = "ClockBG", width = 64 };
+		bars.clockFG = new Texture { name = "ClockFG", width = 64 };
 		enemy.AddComponent<Health>().ParticleHit = damage.ParticleHit;
 		Object.Instantiate(enemy, new Vector3(0, -30, -200), Quaternion.identity).name = "Shark2";
 

@@ -227,12 +227,9 @@ namespace UnityEngine
 			}
 			if (!file.EndsWith(".png"))
 				return null;
-			var header = new byte[24];
-			using (var f = File.OpenRead(file))
-				f.ReadExactly(header, 0, 24);
 			if (type == typeof(Sprite))
 				return new Sprite { name = name };
-			return new Texture { name = name, width = header[16] << 24 | header[17] << 16 | header[18] << 8 | header[19], height = header[20] << 24 | header[21] << 16 | header[22] << 8 | header[23] };
+			return new Texture { name = name };
 		}
 
 		static Type TypeNamed(string name)

@@ -58,9 +58,7 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
 		public float distance;
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public static class Physics
@@ -74,7 +72,7 @@ namespace UnityEngine
 			{
 				float t = c.Cast(origin, dir);
 				if (t >= 0 && t < hitInfo.distance)
-					hitInfo = new RaycastHit { collider = c, distance = t, point = origin + dir * t };
+					hitInfo = new RaycastHit { collider = c, distance = t };
 			}
 			return hitInfo.collider != null;
 		}
@@ -185,7 +183,6 @@ namespace UnityEngine
 	public class Texture : Object
 	{
 		public int width;
-		public int height;
 	}
 
 	public class Sprite : Object { }
